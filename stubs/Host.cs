@@ -1,6 +1,6 @@
 // Engine stand-in, the host part: what the engine's player loop and a scene file would do. It runs
-// frames of a fixed length, taps objects, loads levels through the builders the host registers and
-// resets the engine for tests.
+// frames of a fixed length, taps and drags objects, sends trigger contacts, loads levels through
+// the builders the host registers and resets the engine for tests.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +15,7 @@ namespace UnityEngine {
 		internal static HashSet<GameObject> destroying = new HashSet<GameObject> ();
 		internal static List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)> ();
 		internal static List<Routine> routines = new List<Routine> ();
+		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)> ();
 		static int frame;
 
 		internal class Routine {
@@ -31,6 +32,7 @@ namespace UnityEngine {
 			destroying.Clear ();
 			invokes.Clear ();
 			routines.Clear ();
+			touching.Clear ();
 			iTween.running.Clear ();
 			frame = 0;
 			Time.time = 0;
@@ -68,6 +70,7 @@ namespace UnityEngine {
 				else if (r.frame < frame && r.due <= Time.time + 1e-4f) Resume (r);
 			}
 			iTween.Step ();
+			Triggers ();
 			foreach (GameObject g in destroying) Kill (g);
 			destroying.Clear ();
 			if (nextLevel != null) {
@@ -77,10 +80,48 @@ namespace UnityEngine {
 			}
 		}
 
-		// OnMouseDown, only on an active object with an enabled Collider2D.
-		public static void Tap (GameObject go) {
+		// As the engine's mouse ray: only an active object with an enabled Collider2D is pressed.
+		static bool Pressable (GameObject go) {
 			Collider2D collider = go.GetComponent<Collider2D> ();
-			if (go.alive && go.activeInHierarchy && collider is not null && collider.enabled) Tell (go, "OnMouseDown");
+			return go.alive && go.activeInHierarchy && collider is not null && collider.enabled;
+		}
+
+		public static void Tap (GameObject go) {
+			if (Pressable (go)) Tell (go, "OnMouseDown");
+		}
+
+		// Press on the object at one world point, move the mouse to another over a few frames with
+		// OnMouseDrag on each, release.
+		public static void Drag (GameObject go, Vector3 from, Vector3 to) {
+			if (!Pressable (go)) return;
+			Input.mousePosition = Camera.main.WorldToScreenPoint (from);
+			Tell (go, "OnMouseDown");
+			for (int i = 1; i <= 5; i++) {
+				Input.mousePosition = Camera.main.WorldToScreenPoint (Vector3.Lerp (from, to, i / 5f));
+				Tell (go, "OnMouseDrag");
+				Frame ();
+			}
+		}
+
+		// Enabled colliders on active objects whose boxes overlap: OnTriggerEnter2D on the first
+		// frame of the overlap, OnTriggerStay2D on each later one, on both objects.
+		static void Triggers () {
+			List<Collider2D> colliders = GameObject.all.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider2D> ()).Where (c => c.enabled).ToList ();
+			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)> ();
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
+					if (Overlap (colliders[i], colliders[j])) now.Add ((colliders[i], colliders[j]));
+			foreach ((Collider2D a, Collider2D b) in now) {
+				string message = touching.Contains ((a, b)) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
+				Tell (a.gameObject, message, b);
+				Tell (b.gameObject, message, a);
+			}
+			touching = now;
+		}
+
+		static bool Overlap (Collider2D a, Collider2D b) {
+			Vector3 p = a.transform.position, q = b.transform.position;
+			return System.Math.Abs (p.x - q.x) * 2 < a.size.x + b.size.x && System.Math.Abs (p.y - q.y) * 2 < a.size.y + b.size.y;
 		}
 
 		internal static void Resume (Routine r) {
