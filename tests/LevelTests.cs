@@ -87,9 +87,10 @@ public class LevelTests : GameTest {
 		GameObject[] map = Map ();
 		click_level.check_chamsoctoc = click_level.check_makeup = true;
 		GameObject toc = Kept ("body_toc"), makeup = Kept ("body_makeup");
-		map[System.Array.IndexOf (stations, station)].GetComponent<Collider2D> ().enabled = true;
+		GameObject tapped = map[System.Array.IndexOf (stations, station)];
+		tapped.GetComponent<Collider2D> ().enabled = true;
 		Host.Frame ();
-		Tap (map[System.Array.IndexOf (stations, station)]);
+		Tap (tapped);
 		Assert.Equal (level, Application.loadedLevelName);
 		Assert.Equal (new[] { kt == 1, kt == 2, kt == 3, kt == 4, kt == 5 },
 			new[] { click_level.kt1, click_level.kt2, click_level.kt3, click_level.kt4, click_level.kt5 });

@@ -61,6 +61,16 @@ public class StepTests : GameTest {
 
 	void MovedOn () => Assert.Equal ((1, 7, 8), (controll.intMuiten, controll.intMouse, controll.intButton));
 
+	// A two-stroke step: half the mask after the first stroke, the controller moved on after the second.
+	void TwoStrokes (Component tool, GameObject mask, GameObject icon, float wait = 0.5f) {
+		Rub (tool, mask);
+		Assert.Equal (0.5f, Alpha (mask), 4);
+		Assert.False (icon.activeSelf);
+		Rub (tool, mask, wait);
+		MovedOn ();
+		Assert.True (icon.activeSelf);
+	}
+
 	[Fact]
 	public void Spa_wash_fades_the_mask_a_step_a_stroke_then_leaves_for_ruamat () {
 		GameObject mask = Mask (), mask2 = Target ("mask2", 5), icon4 = Target ("icon_4", 5, parent: Make (Make ("tu"), "icon"));
@@ -97,12 +107,7 @@ public class StepTests : GameTest {
 		collider_mask_ruamat first = Tool<collider_mask_ruamat> ("mouse1", 2, mask), sixth = Tool<collider_mask_ruamat> ("mouse6", 1, mask), last = Tool<collider_mask_ruamat> ("mouse9", 1, mask);
 		first.icon = sixth.icon = last.icon = icon;
 		Start (1);
-		Rub (first, mask);
-		Assert.Equal (0.5f, Alpha (mask), 4);
-		Assert.False (icon.activeSelf);
-		Rub (first, mask);
-		MovedOn ();
-		Assert.True (icon.activeSelf);
+		TwoStrokes (first, mask, icon);
 		Assert.Equal (1, Alpha (icon));
 
 		Start (6);
@@ -120,12 +125,7 @@ public class StepTests : GameTest {
 		GameObject mask = Mask (), icon1 = Hidden (Make ("icon"), "icon_1");
 		collider_mask_chuachan tool = Tool<collider_mask_chuachan> ("mouse1", 2, mask);
 		Start (1);
-		Rub (tool, mask);
-		Assert.Equal (0.5f, Alpha (mask), 4);
-		Assert.False (icon1.activeSelf);
-		Rub (tool, mask);
-		MovedOn ();
-		Assert.True (icon1.activeSelf);
+		TwoStrokes (tool, mask, icon1);
 	}
 
 	[Fact]
@@ -150,11 +150,8 @@ public class StepTests : GameTest {
 		collider_chuarang tool = Tool<collider_chuarang> ("mouse3", 2, mask);
 		tool.icon = icon;
 		Start (3);
-		Rub (tool, mask);
-		Assert.Equal (0.5f, Alpha (mask), 4);
-		Rub (tool, mask, 2.5f);
-		MovedOn ();
-		Assert.True (icon.activeSelf && sao.activeSelf);
+		TwoStrokes (tool, mask, icon, 2.5f);
+		Assert.True (sao.activeSelf);
 		Assert.NotEqual ("select_city", Application.loadedLevelName);
 		Host.Run (0.5f);
 		Assert.Equal ("select_city", Application.loadedLevelName);
