@@ -36,6 +36,9 @@ public abstract class GameTest {
 		return go;
 	}
 
+	// body, tagged and holding the step controller.
+	protected static controll_nhanvat Controller () => Tagged ("body", Make ("body", typeof (controll_nhanvat))).GetComponent<controll_nhanvat> ();
+
 	protected static GameObject MainCamera () {
 		GameObject camera = Tagged ("MainCamera", Make ("Main Camera", typeof (Camera)));
 		camera.transform.position = new Vector3 (0, 0, -10);

@@ -3,9 +3,6 @@ using Xunit;
 
 // Jobs 8, 17 and 19-23: the step guide, tool icons, dress-up, pages, music, layout and ads.
 public class SalonTests : GameTest {
-	// body, tagged and holding the step controller.
-	static controll_nhanvat Controller () => Tagged ("body", Make ("body", typeof (controll_nhanvat))).GetComponent<controll_nhanvat> ();
-
 	[Fact]
 	public void Step_guide_shows_only_the_current_arrow_cursor_and_icon () {
 		controll_nhanvat controll = Controller ();

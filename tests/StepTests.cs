@@ -8,7 +8,7 @@ public class StepTests : GameTest {
 
 	public StepTests () {
 		MainCamera ();
-		controll = Tagged ("body", Make ("body", typeof (controll_nhanvat))).GetComponent<controll_nhanvat> ();
+		controll = Controller ();
 	}
 
 	// A tool the player drags, shown while the controller's intMouse names it, its step script on it
