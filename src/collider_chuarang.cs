@@ -28,8 +28,8 @@ public class collider_chuarang : MonoBehaviour {
 		
 		if(count == countCollision){
 			complete();
-			// Setting count to -1 keeps this branch from firing again.
-			count = -1;
+			// -2, not the -1 that complete gives countCollision, so later frames do not complete again.
+			count = -2;
 	    }
 
 	}

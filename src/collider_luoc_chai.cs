@@ -23,7 +23,7 @@ public class collider_luoc_chai : MonoBehaviour {
 	}
 	void complete()
 	{
-		count = 0;
+		count = -1;
 		control.intMuiten = intMuiten;
 		control.intMouse = intMouse;
 		control.intButton = intButton;

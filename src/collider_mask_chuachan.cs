@@ -26,9 +26,9 @@ public class collider_mask_chuachan : MonoBehaviour {
 		
 		if(count == countCollision){
 			complete();
-			// Setting count to -1 stops repeats, while for mouse3 countCollision keeps its value
-			// until chamche.
-			count = -1;
+			// -2, not the -1 that complete and chamche give countCollision, so later frames do not
+			// complete again.
+			count = -2;
 	    }
 	}
 

@@ -33,7 +33,7 @@ public class collider_mask_ruamat : MonoBehaviour {
 		}
 		if (count == countCollision) {
 			complete ();
-			count = -1;
+			count = -2;
 		}
 	}
 	void complete () {

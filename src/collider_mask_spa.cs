@@ -64,7 +64,7 @@ public class collider_mask_spa : MonoBehaviour {
 		}
 		if (count == countCollision) {
 			complete ();
-			count = -1;
+			count = -2;
 		}
 	}
 	void complete () {

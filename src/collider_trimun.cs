@@ -28,7 +28,7 @@ public class collider_trimun : MonoBehaviour {
 		}
 	}
 	void complete () {
-		count = 0;
+		count = -1;
 		control.intMuiten = intMuiten;
 		control.intMouse = intMouse;
 		control.intButton = intButton;

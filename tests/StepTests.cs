@@ -61,14 +61,23 @@ public class StepTests : GameTest {
 
 	void MovedOn () => Assert.Equal ((1, 7, 8), (controll.intMuiten, controll.intMouse, controll.intButton));
 
+	// A finished tool shown again leaves the controller alone: its step does not complete twice.
+	void ShownAgain (int mouse) {
+		Start (mouse);
+		Host.Run (0.3f);
+		Assert.Equal (mouse, controll.intMouse);
+	}
+
 	// A two-stroke step: half the mask after the first stroke, the controller moved on after the second.
 	void TwoStrokes (Component tool, GameObject mask, GameObject icon, float wait = 0.5f) {
+		int mouse = controll.intMouse;
 		Rub (tool, mask);
 		Assert.Equal (0.5f, Alpha (mask), 4);
 		Assert.False (icon.activeSelf);
 		Rub (tool, mask, wait);
 		MovedOn ();
 		Assert.True (icon.activeSelf);
+		ShownAgain (mouse);
 	}
 
 	[Fact]
@@ -90,7 +99,9 @@ public class StepTests : GameTest {
 		Assert.Equal ((1, 14, 8), (controll.intMuiten, controll.intMouse, controll.intButton));
 		Assert.Equal (1, Alpha (icon4));
 		Assert.Equal (1, Alpha (mask2));
+		ShownAgain (2);
 
+		Start (14);
 		mask2.SetActive (false);
 		Rub (last, mask, 2.5f);
 		Assert.True (mask2.activeSelf);
@@ -150,7 +161,7 @@ public class StepTests : GameTest {
 		collider_chuarang tool = Tool<collider_chuarang> ("mouse3", 2, mask);
 		tool.icon = icon;
 		Start (3);
-		TwoStrokes (tool, mask, icon, 2.5f);
+		TwoStrokes (tool, mask, icon, 2.1f);
 		Assert.True (sao.activeSelf);
 		Assert.NotEqual ("select_city", Application.loadedLevelName);
 		Host.Run (0.5f);
@@ -240,6 +251,7 @@ public class StepTests : GameTest {
 		Host.Run (wait + 0.4f);
 		MovedOn ();
 		Assert.True (next.activeSelf);
+		ShownAgain (1);
 		if (kind == typeof (collider_trimun)) Assert.True (a == null && b == null);
 		else Assert.Equal (1, b.GetComponent<Rigidbody2D> ().gravityScale);
 	}
