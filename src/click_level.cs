@@ -28,14 +28,14 @@ public class click_level : MonoBehaviour {
 		// OnMouseDown switches on this cached name, so scene object names must match the case
 		// labels exactly.
 		Name = name;
-		if ((Application.loadedLevelName) == "select_city")
+		if (Application.loadedLevelName == "select_city")
 		{
 			// Each kt block opens the station after the one entered last, turning on its collider
 			// and animator. It also sets ktt flags for every station up to that one. Example:
 			// after the dentist, kt3 opens hair and sets ktt1–ktt3.
 			if(kt1)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("spa") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("spa");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = true;
 				ktt1 = true;
@@ -46,7 +46,7 @@ public class click_level : MonoBehaviour {
 			}
 			if(kt2)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("dentist") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("dentist");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = true;
 				ktt1 = true;
@@ -57,7 +57,7 @@ public class click_level : MonoBehaviour {
 			}
 			if(kt3)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("hair") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("hair");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = true;
 				ktt1 = true;
@@ -68,7 +68,7 @@ public class click_level : MonoBehaviour {
 			}
 			if(kt4)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("makeup") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("makeup");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = true;
 				ktt1 = true;
@@ -79,7 +79,7 @@ public class click_level : MonoBehaviour {
 			}
 			if(kt5)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("dressup") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("dressup");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = true;
 				ktt1 = true;
@@ -93,31 +93,31 @@ public class click_level : MonoBehaviour {
 			// the ktt values left from before are used.
 			if(ktt1)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("horse") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("horse");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = false;
 			}
 			if(ktt2)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("spa") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("spa");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = false;
 			}
 			if(ktt3)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("dentist") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("dentist");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = false;
 			}
 			if(ktt4)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("hair") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("hair");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = false;
 			}
 			if(ktt5)
 			{
-				Transform category = (GameObject.Find("bien").transform.FindChild("makeup") as Transform);
+				Transform category = GameObject.Find("bien").transform.FindChild("makeup");
 				category.gameObject.GetComponent<Collider2D>().enabled = true;
 				category.gameObject.GetComponent<Animator>().enabled = false;
 			}
@@ -335,7 +335,7 @@ public class click_level : MonoBehaviour {
 		iTween.ScaleFrom(gameObject, new Vector3(0.5f, 0.5f, 0.0f), 0.2f);
 		yield return new WaitForSeconds (0.5f);
 
-		Transform mat = (GameObject.Find ("body").transform.FindChild ("mat") as Transform);
+		Transform mat = GameObject.Find ("body").transform.FindChild ("mat");
 		// mat is hidden before the body is kept.
 		mat.gameObject.SetActive (false);
 

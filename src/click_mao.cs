@@ -27,7 +27,7 @@ public class click_mao : MonoBehaviour {
 		else{
 		count = 0;
 		mayhap.gameObject.SetActive (false);
-		Transform tranfomCate = GameObject.Find("body").transform.FindChild("mao") as Transform;
+		Transform tranfomCate = GameObject.Find("body").transform.FindChild("mao");
 		foreach(Transform p in tranfomCate)
 		{
 			if(name == p.name)

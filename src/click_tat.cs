@@ -10,7 +10,7 @@ public class click_tat : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown()
 	{
-		Transform tranfomCate = GameObject.Find("body").transform.FindChild("tat") as Transform;
+		Transform tranfomCate = GameObject.Find("body").transform.FindChild("tat");
 	
 		foreach(Transform p in tranfomCate)
 		{

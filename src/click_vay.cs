@@ -10,7 +10,7 @@ public class click_vay : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown()
 	{
-		Transform tranfomCate = GameObject.Find("body").transform.FindChild("vay") as Transform;
+		Transform tranfomCate = GameObject.Find("body").transform.FindChild("vay");
 		foreach(Transform p in tranfomCate)
 		{
 			if(name == p.name)

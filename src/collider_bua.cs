@@ -64,7 +64,7 @@ public class collider_bua : MonoBehaviour {
 		aaa = true;
 		next.gameObject.SetActive (true);
 
-		Transform icon_5 = GameObject.Find ("icon").transform.FindChild ("icon_5") as Transform;
+		Transform icon_5 = GameObject.Find ("icon").transform.FindChild ("icon_5");
 		icon_5.gameObject.SetActive (true);
 		
 	}

@@ -46,7 +46,7 @@ public class collider_chuarang : MonoBehaviour {
 
 		// Only mouse3 shows sao and returns to the map after 3 s.
 		if (name == "mouse3") {
-			Transform sao = GameObject.Find("body").transform.FindChild("sao") as Transform;
+			Transform sao = GameObject.Find("body").transform.FindChild("sao");
 			sao.gameObject.SetActive (true);
 			Invoke("chamche",3.0f);
 		}

@@ -38,7 +38,7 @@ public class collider_mask_chuachan : MonoBehaviour {
 		coltroll.intButton = intButton;
 		countCollision = -1;
 		maskObj.gameObject.SetActive (false);
-		Transform dongho = GameObject.Find ("body").transform.FindChild ("dongho") as Transform;
+		Transform dongho = GameObject.Find ("body").transform.FindChild ("dongho");
 		dongho.gameObject.SetActive (false);
 	}
 	
@@ -51,14 +51,14 @@ public class collider_mask_chuachan : MonoBehaviour {
 		{
 			coltroll.intMouse = 0;
 			coltroll.intMuiten = 0;
-			Transform icon_3 = GameObject.Find ("icon").transform.FindChild ("icon_3") as Transform;
+			Transform icon_3 = GameObject.Find ("icon").transform.FindChild ("icon_3");
 			icon_3.gameObject.SetActive (true);
-			Transform dongho = GameObject.Find ("body").transform.FindChild ("dongho") as Transform;
+			Transform dongho = GameObject.Find ("body").transform.FindChild ("dongho");
 			dongho.gameObject.SetActive (true);
 
 			// GameObject.Find returns only active objects, so vetthuong_daboithuoc must be active
 			// here or this line throws.
-			Transform vetThuong =GameObject.Find("vetthuong_daboithuoc").transform as Transform;
+			Transform vetThuong =GameObject.Find("vetthuong_daboithuoc").transform;
 			vetThuong.gameObject.SetActive(false);
 			Invoke ("chamche",5.0f);
 		}
@@ -72,17 +72,17 @@ public class collider_mask_chuachan : MonoBehaviour {
 
 		if (name == "mouse1")
 		{
-			Transform icon_1 = GameObject.Find ("icon").transform.FindChild ("icon_1") as Transform;
+			Transform icon_1 = GameObject.Find ("icon").transform.FindChild ("icon_1");
 			icon_1.gameObject.SetActive (true);
 		}
 		if (name == "mouse2")
 		{
-			Transform icon_2 = GameObject.Find ("icon").transform.FindChild ("icon_2") as Transform;
+			Transform icon_2 = GameObject.Find ("icon").transform.FindChild ("icon_2");
 			icon_2.gameObject.SetActive (true);
 		}
 		if (name == "mouse4")
 		{
-			Transform icon_4 = GameObject.Find ("icon").transform.FindChild ("icon_4") as Transform;
+			Transform icon_4 = GameObject.Find ("icon").transform.FindChild ("icon_4");
 			icon_4.gameObject.SetActive (true);
 		}
 		}
