@@ -46,9 +46,9 @@ public class collider_mask_ruamat : MonoBehaviour {
 			iTween.FadeTo (icon.gameObject, 1, 0);
 		}
 		if (name == "mouse6") {
-			Transform icon_1;
-			icon_1 = GameObject.Find ("body").transform.FindChild ("icon_6").transform;
-			icon_1.gameObject.SetActive (false);
+			Transform icon_6;
+			icon_6 = GameObject.Find ("body").transform.FindChild ("icon_6").transform;
+			icon_6.gameObject.SetActive (false);
 		}
 		if (name == "mouse9") {
 			// mouse9 is the last tool, and the next scene loads 3 s after it.

@@ -77,65 +77,65 @@ public class collider_mask_spa : MonoBehaviour {
 		// Each tool reveals its matching icon under "tu"/"icon", either faded to full alpha at
 		// once or activated. mouse10 and mouse12 both target icon_12.
 		if (name == "mouse2") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_4").transform;			
-			iTween.FadeTo (icon_1.gameObject, 1, 0);
+			Transform icon_4 ;
+			icon_4 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_4").transform;			
+			iTween.FadeTo (icon_4.gameObject, 1, 0);
 		}
 		if (name == "mouse4") {
-			Transform icon_2 ;
-			icon_2 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_6").transform;			
-			iTween.FadeTo (icon_2.gameObject, 1, 0);
+			Transform icon_6 ;
+			icon_6 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_6").transform;			
+			iTween.FadeTo (icon_6.gameObject, 1, 0);
 		}
 		if (name == "mouse3") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_3").transform;			
-			icon_1.gameObject.SetActive (true);
+			Transform icon_3 ;
+			icon_3 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_3").transform;			
+			icon_3.gameObject.SetActive (true);
 		}
 		if (name == "mouse5") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_5").transform;			
-			icon_1.gameObject.SetActive (true);
+			Transform icon_5 ;
+			icon_5 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_5").transform;			
+			icon_5.gameObject.SetActive (true);
 		}
 		if (name == "mouse6") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_8").transform;			
-			iTween.FadeTo (icon_1.gameObject, 1, 0);
+			Transform icon_8 ;
+			icon_8 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_8").transform;			
+			iTween.FadeTo (icon_8.gameObject, 1, 0);
 		}
 		if (name == "mouse7") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_13").transform;			
-			iTween.FadeTo (icon_1.gameObject, 1, 0);
+			Transform icon_13 ;
+			icon_13 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_13").transform;			
+			iTween.FadeTo (icon_13.gameObject, 1, 0);
 		}
 		if (name == "mouse8") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_10").transform;			
-			iTween.FadeTo (icon_1.gameObject, 1, 0);
+			Transform icon_10 ;
+			icon_10 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_10").transform;			
+			iTween.FadeTo (icon_10.gameObject, 1, 0);
 		}
 		if (name == "mouse9") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_9").transform;			
-			icon_1.gameObject.SetActive (true);
+			Transform icon_9 ;
+			icon_9 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_9").transform;			
+			icon_9.gameObject.SetActive (true);
 		}
 
 		if (name == "mouse10") {
-			Transform icon_2 ;
-			icon_2 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_12").transform;			
-			iTween.FadeTo (icon_2.gameObject, 1, 0);
+			Transform icon_12 ;
+			icon_12 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_12").transform;			
+			iTween.FadeTo (icon_12.gameObject, 1, 0);
 		}
 		if (name == "mouse11") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_11").transform;			
-			icon_1.gameObject.SetActive (true);
+			Transform icon_11 ;
+			icon_11 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_11").transform;			
+			icon_11.gameObject.SetActive (true);
 		}
 		if (name == "mouse12") {
-			Transform icon_2 ;
-			icon_2 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_12").transform;			
-			icon_2.gameObject.SetActive (true);
+			Transform icon_12 ;
+			icon_12 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_12").transform;			
+			icon_12.gameObject.SetActive (true);
 		}
 		if (name == "mouse13") {
-			Transform icon_1 ;
-			icon_1 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_13").transform;			
-			icon_1.gameObject.SetActive (true);
+			Transform icon_13 ;
+			icon_13 = GameObject.Find("tu").transform.FindChild("icon").transform.FindChild("icon_13").transform;			
+			icon_13.gameObject.SetActive (true);
 		}
 		// Last step: mouse14 shows maskObj2 and leaves the scene after 3 s.
 		if (name == "mouse14") {
