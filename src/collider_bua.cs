@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class collider_bua : MonoBehaviour {
-	public static bool aaa = false;
+	public static bool check_bua = false;
 	/// <summary>
 	/// These are the hits needed per target tag dinh1–dinh6, and the first counter to reach 0 ends
 	/// the step. Inspector values override these defaults.
@@ -61,7 +61,7 @@ public class collider_bua : MonoBehaviour {
 
 		control.intButton = intButton;
 		transform.parent.gameObject.SetActive (false);
-		aaa = true;
+		check_bua = true;
 		next.gameObject.SetActive (true);
 
 		Transform icon_5 = GameObject.Find ("icon").transform.FindChild ("icon_5");

@@ -9,8 +9,8 @@ public class load_dinh : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// While collider_bua.aaa holds, every child gets img each frame.
-		if (collider_bua.aaa) {
+		// While collider_bua.check_bua holds, every child gets img each frame.
+		if (collider_bua.check_bua) {
 			foreach (Transform child in transform){
 			child.gameObject.GetComponent<SpriteRenderer>().sprite = img;
 			}

@@ -21,8 +21,8 @@ public class nextback_bg : MonoBehaviour {
 			}
 		}
 		
-		GameObject Doremon = GameObject.Find("bg");
-		Doremon.gameObject.GetComponent<SpriteRenderer>().sprite = bg[count];
+		GameObject bgObj = GameObject.Find("bg");
+		bgObj.gameObject.GetComponent<SpriteRenderer>().sprite = bg[count];
 		
 	}
 }

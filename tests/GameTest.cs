@@ -15,7 +15,7 @@ public abstract class GameTest {
 		foreach (FieldInfo flag in typeof (click_level).GetFields (BindingFlags.Public | BindingFlags.Static)) flag.SetValue (null, false);
 		btn_sound.musicPause = false;
 		lb_drag.kt = true;
-		collider_bua.aaa = false;
+		collider_bua.check_bua = false;
 		click_mao.kt = false;
 		click_mao.count = 0;
 		select_nhanvat.select_NV = null;
